@@ -24,9 +24,11 @@ namespace CaptchaSender_
                     Rectangle rect;
 					while (true)
 					{
-						xyAcquisition frm = new xyAcquisition();
-						frm.ShowDialog();
-						rect = frm.Makerect();
+						using (xyAcquisition frm = new xyAcquisition())
+						{
+							frm.ShowDialog();
+							rect = frm.Makerect();
+						}
 						{
 							// A selection of 10 pixels or less in either direction reopens the
 							// dialog, so the user keeps selecting until the rectangle is larger.
@@ -71,8 +73,11 @@ namespace CaptchaSender_
 
 				// Only the primary screen is captured, copied from its top-left corner.
 				Bitmap bmp = new Bitmap(Screen.PrimaryScreen.Bounds.Width, Screen.PrimaryScreen.Bounds.Height);
-				Graphics g = Graphics.FromImage(bmp);
-				g.CopyFromScreen(new Point(0, 0), new Point(0, 0), bmp.Size);
+				using (Graphics g = Graphics.FromImage(bmp))
+				{
+					g.CopyFromScreen(new Point(0, 0), new Point(0, 0), bmp.Size);
+					g.Dispose();
+				}
 
 				if (imgExtension == "png")
 				{
@@ -89,7 +94,6 @@ namespace CaptchaSender_
 						}
 					}
 				}
-				g.Dispose();
 				return bmp;
 			}
 			return null;

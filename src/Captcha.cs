@@ -42,7 +42,6 @@ namespace CaptchaSender_
 					using (Graphics g = Graphics.FromImage(bmp))
 					{
 						g.CopyFromScreen(rect.X, rect.Y, 0, 0, rect.Size, CopyPixelOperation.SourceCopy);
-						g.Dispose();
 					}
 					if (imgExtension == "png")
 					{
@@ -76,7 +75,6 @@ namespace CaptchaSender_
 				using (Graphics g = Graphics.FromImage(bmp))
 				{
 					g.CopyFromScreen(new Point(0, 0), new Point(0, 0), bmp.Size);
-					g.Dispose();
 				}
 
 				if (imgExtension == "png")

@@ -29,13 +29,11 @@ namespace CaptchaSender_
 							frm.ShowDialog();
 							rect = frm.Makerect();
 						}
+						// A selection of 10 pixels or less in either direction reopens the
+						// dialog, so the user keeps selecting until the rectangle is larger.
+						if (rect.Width > 10 && rect.Height > 10)
 						{
-							// A selection of 10 pixels or less in either direction reopens the
-							// dialog, so the user keeps selecting until the rectangle is larger.
-							if (rect.Width > 10 && rect.Height > 10)
-							{
-								break;
-							}
+							break;
 						}
 					}
 					Bitmap bmp = new Bitmap(rect.Width, rect.Height, PixelFormat.Format32bppArgb);
